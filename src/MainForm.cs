@@ -9,6 +9,7 @@ public class MainForm : Form
     private TextBox txtCode = null!;
     private RichTextBox rtbList = null!;
     private CheckBox chkBig = null!;
+    private readonly Font _placeholderFont = new("Segoe UI" , 16F , FontStyle.Italic);
     private readonly Dictionary<char, string> _map = new()
     {
         ['A']="Anton",['B']="Berta",['C']="Cäsar",['D']="Dora",['E']="Emil",['F']="Friedrich",['G']="Gustav",['H']="Heinrich",['I']="Ida",
@@ -116,13 +117,15 @@ public class MainForm : Form
         // TextChanged is wired before rtbList exists, so early calls return here.
         if (rtbList is null) return;
         var fontSize = chkBig is not null && chkBig.Checked ? 34 : 24;
+        var oldFont = rtbList.Font;
         rtbList.Font = new Font("Consolas" , fontSize);
+        oldFont.Dispose();
         rtbList.Clear();
         var text = txtCode?.Text ?? string.Empty;
         if (string.IsNullOrEmpty(text))
         {
             rtbList.SelectionColor = Color.Gray;
-            rtbList.SelectionFont = new Font("Segoe UI" , 16F , FontStyle.Italic);
+            rtbList.SelectionFont = _placeholderFont;
             rtbList.AppendText("Hier erscheint das Buchstabier-Ergebnis …");
             rtbList.Select(0 , 0);
             return;
@@ -134,7 +137,7 @@ public class MainForm : Form
             // umlauts or spaces stand for themselves.
             var word = _map.TryGetValue(up , out var w) ? w : ch.ToString();
             rtbList.SelectionColor = char.IsDigit(ch) ? Color.Brown : Color.Black;
-            rtbList.SelectionFont = new Font("Consolas" , fontSize);
+            rtbList.SelectionFont = rtbList.Font;
             // Width -2 pads the character so the words line up in Consolas, e.g. "a" gives "  a  –
             // Anton".
             rtbList.AppendText($"  {ch,-2} –  {word}\n");
